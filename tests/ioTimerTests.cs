@@ -6,7 +6,7 @@ namespace ioPowerpointTimer.Tests
 {
     public class ioTimerTests
     {
-        // Where szam2digit() draws the six digits, each 52 wide, and a point inside each colon and on each digit's top bar.
+        // Where szam2digit() draws the six digits, each 52 wide, and a point inside each colon and on the first digit's top bar.
         private static readonly int[] places = { 2, 56, 122, 176, 242, 296 };
         private static readonly Point[] colons = { new Point(115, 28), new Point(235, 52) };
         private static readonly Point topbar = new Point(2 + 26, 3 + 5);
