@@ -181,10 +181,10 @@ namespace ioPowerpointTimer
             }
 
             var width = 9 * p + big * 52 + p * 10;
-            var heght = 79;
+            var height = 79;
 
             kettosp = png10;
-            var kep = new Bitmap(width, heght);
+            var kep = new Bitmap(width, height);
             using (var gfx = Graphics.FromImage(kep))
             {
                 if (transparent)
@@ -195,23 +195,23 @@ namespace ioPowerpointTimer
                 {
                     gfx.Clear(bgcolor);
                 }
-                int y = p;
-                gfx.DrawImage(digit1, new Rectangle(y, 3, digit1.Width, digit1.Height));
-                y = y + digit1.Width + p;
-                gfx.DrawImage(digit2, new Rectangle(y, 3, digit2.Width, digit2.Height));
-                y = y + digit2.Width + p;
-                gfx.DrawImage(kettosp, new Rectangle(y, 3, kettosp.Width, kettosp.Height));
-                y = y + kettosp.Width + p;
-                gfx.DrawImage(digit3, new Rectangle(y, 3, digit3.Width, digit3.Height));
-                y = y + digit3.Width + p;
-                gfx.DrawImage(digit4, new Rectangle(y, 3, digit4.Width, digit4.Height));
-                y = y + digit4.Width + p;
-                gfx.DrawImage(kettosp, new Rectangle(y, 3, kettosp.Width, kettosp.Height));
-                y = y + kettosp.Width + p;
-                gfx.DrawImage(digit5, new Rectangle(y, 3, digit5.Width, digit5.Height));
-                y = y + digit5.Width + p;
-                gfx.DrawImage(digit6, new Rectangle(y, 3, digit6.Width, digit6.Height));
-                y = y + digit6.Width + p;
+                int x = p;
+                gfx.DrawImage(digit1, new Rectangle(x, 3, digit1.Width, digit1.Height));
+                x = x + digit1.Width + p;
+                gfx.DrawImage(digit2, new Rectangle(x, 3, digit2.Width, digit2.Height));
+                x = x + digit2.Width + p;
+                gfx.DrawImage(kettosp, new Rectangle(x, 3, kettosp.Width, kettosp.Height));
+                x = x + kettosp.Width + p;
+                gfx.DrawImage(digit3, new Rectangle(x, 3, digit3.Width, digit3.Height));
+                x = x + digit3.Width + p;
+                gfx.DrawImage(digit4, new Rectangle(x, 3, digit4.Width, digit4.Height));
+                x = x + digit4.Width + p;
+                gfx.DrawImage(kettosp, new Rectangle(x, 3, kettosp.Width, kettosp.Height));
+                x = x + kettosp.Width + p;
+                gfx.DrawImage(digit5, new Rectangle(x, 3, digit5.Width, digit5.Height));
+                x = x + digit5.Width + p;
+                gfx.DrawImage(digit6, new Rectangle(x, 3, digit6.Width, digit6.Height));
+                x = x + digit6.Width + p;
 
             }
             outputT = kep;
