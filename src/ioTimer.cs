@@ -96,8 +96,7 @@ namespace ioPowerpointTimer
         private Image convert(int be)
         {
             Image outputT = null;
-            int input = be;
-            switch (input)
+            switch (be)
             {
                 case 0:
                     outputT = png0;
@@ -136,7 +135,6 @@ namespace ioPowerpointTimer
 
         public Image szam2digit()
         {
-            Image outputT = null;
             int p = 2;
             int big = 6;
 
@@ -214,8 +212,7 @@ namespace ioPowerpointTimer
                 x = x + digit6.Width + p;
 
             }
-            outputT = kep;
-            return outputT;
+            return kep;
         }
 
 
